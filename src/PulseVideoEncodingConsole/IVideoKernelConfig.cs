@@ -1,0 +1,10 @@
+namespace Neudesic.Video.Kernel
+{
+  using System;
+
+  public interface IVideoKernelConfig
+  {
+    String QueueConnectionString { get; }
+    String VideoEncodingWorkingDirectory { get; }
+  }
+}

@@ -7,13 +7,12 @@ mkdir -p $key $t/q $t/out
 echo "<values><value name=\"QueueConnectionString\" type=\"string\">$t/q</value><value name=\"VideoEncodingWorkingDirectory\" type=\"string\">$t/out</value></values>" > $key/values.xml
 ffmpeg -v error -f lavfi -i testsrc=d=1 $t/a.avi
 cp $t/a.avi $t/q; mv $t/a.avi $t/q/b.mkv; echo > $t/q/c.avi
-pass=0 fail=0
-check() { if "$@"; then pass=$((pass+1)); else echo "FAIL: $*"; fail=$((fail+1)); fi; }
+fail=0
+check() { "$@" || { echo "FAIL: $*"; fail=1; }; }
 run() { (sleep $1; echo) | timeout 20 mono bin/Debug/net48/PulseVideoEncodingConsole.exe; }
 run 8; check [ $? = 0 ]
 for f in a b; do check ffprobe -v error $t/out/$f.mp4; done
-check [ -z "$(ls $t/q)" ]
+check [ "$(ls $t/q)" = c.avi ]
 rm $key/values.xml
 run 4; check [ $? = 1 ]
-echo "$pass passed, $fail failed"
 [ $fail = 0 ]

@@ -38,8 +38,10 @@ namespace Neudesic.Video.Kernel
           foreach (String file in Directory.GetFiles(_config.QueueConnectionString))
           {
             String output = Path.Combine(_config.VideoEncodingWorkingDirectory, Path.GetFileNameWithoutExtension(file) + ".mp4");
-            Process.Start("ffmpeg", String.Format("-y -v error -i \"{0}\" \"{1}\"", file, output)).WaitForExit();
-            File.Delete(file);
+            Process encoder = Process.Start("ffmpeg", String.Format("-y -v error -i \"{0}\" \"{1}\"", file, output));
+            encoder.WaitForExit();
+            if (encoder.ExitCode == 0)
+              File.Delete(file);
           }
         }
       }
